@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class AudioPlayMrPanza : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	/// <summary>
+	/// Plays this object's AudioSource from the start; needs one attached.
+	/// </summary>
+	public void playA(){
+		audio.Play ();
+	}
+}
