@@ -32,10 +32,9 @@ namespace UnityEngine {
 			return copy;
 		}
 
+		/// <summary>Removes a GameObject, its children and their components from the scene.</summary>
 		public static void Destroy(Object o) {
-			if (Dead(o)) return;
-			if (o is GameObject g) g.Remove();
-			else if (o is Component c) { c.gameObject.components.Remove(c); c.Removed(); }
+			if (!Dead(o)) ((GameObject)o).Remove();
 		}
 
 		public static T[] FindObjectsOfType<T>() where T : Component {
@@ -172,7 +171,7 @@ namespace UnityEngine {
 		}
 
 		internal override void Removed() {
-			if (!destroyed && enabled && gameObject.activeInHierarchy) Call("OnDisable");
+			if (enabled && gameObject.activeInHierarchy) Call("OnDisable");
 			Call("OnDestroy");
 			base.Removed();
 		}
