@@ -44,11 +44,12 @@ public class FollowPlayer : MonoBehaviour {
 		}
 		if (Application.loadedLevel == 1) 
 		{
-			if (transform.position.y >= 110) {
-				if (transform.position.y <= 1) {
+			if (transform.position.y >= 1) {
+				if (transform.position.y <= 110) {
 					transform.position = Vector3.MoveTowards (transform.position, wayPointPos, speed * Time.deltaTime);
 					anim.SetBool ("Detect", true);
-					AudioSource.PlayClipAtPoint(Running, new Vector3 (0, 0, 0));	
+					if (!seen) AudioSource.PlayClipAtPoint(Running, new Vector3 (0, 0, 0));	
+					seen = true;
 				}
 			}
 			// On level 1 the enemy is destroyed once it drops to y 8 or below.
@@ -62,7 +63,7 @@ public class FollowPlayer : MonoBehaviour {
 			// On level 2 the enemy chases only while its y is between 170 and 210 inclusive.
 			if (transform.position.y >= 170) {
 				if (transform.position.y <= 210) {
-					audio.Play();
+					if (!audio.isPlaying) audio.Play();
 					transform.position = Vector3.MoveTowards (transform.position, wayPointPos, speed * Time.deltaTime);
 					anim.SetBool ("Detect", true);		
 				}
@@ -92,6 +93,7 @@ public class FollowPlayer : MonoBehaviour {
 			}
 					if(transform.position.x <= 301)
 			{
+				transform.position = new Vector3(301, transform.position.y, transform.position.z);
 				speed *= -1;
 				Vector3 currScale = transform.localScale;
 				currScale.x *= -1;

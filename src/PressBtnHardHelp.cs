@@ -11,6 +11,6 @@ public class PressBtnHardHelp : MonoBehaviour
 	void OnButtonClick(GameObject g)
 	{
 		// The scene name is fixed here and must be in the build settings.
-		Application.LoadLevel ("Hard");
+		Application.LoadLevel ("HardHelp");
 	}
 }

@@ -11,6 +11,6 @@ public class PressBtnImposHelp : MonoBehaviour
 	void OnButtonClick(GameObject g)
 	{
 		// The scene name is fixed here and must be in the build settings.
-		Application.LoadLevel ("Impos");
+		Application.LoadLevel ("ImposHelp");
 	}
 }

@@ -11,6 +11,6 @@ public class PressBtnNormalHelp : MonoBehaviour
 	void OnButtonClick(GameObject g)
 	{
 		// The scene name is fixed here and must be in the build settings.
-		Application.LoadLevel ("Normal");
+		Application.LoadLevel ("NormalHelp");
 	}
 }

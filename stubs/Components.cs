@@ -123,7 +123,8 @@ namespace UnityEngine {
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
 		public bool isPlaying;
-		public void Play() { isPlaying = true; }
+		public float time;
+		public void Play() { isPlaying = true; time = 0; }
 
 		/// <summary>Plays the clip from a new object at that point, as the engine does.</summary>
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) {

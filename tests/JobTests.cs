@@ -59,8 +59,8 @@ public class JobTests : GameTest {
 		string[,] buttons = {
 			{ "0", "PressBtnVeryEasy", "VeryEasy" }, { "0", "PressBtnEasy", "Easy" }, { "0", "PressBtnNormal", "Normal" },
 			{ "0", "PressBtnHard", "Hard" }, { "0", "PressBtnImpos", "Impos" },
-			{ "0", "PressBtnVeryEasyHelp", "VeryEasyHelp" }, { "0", "PressBtnEasyHelp", "EasyHelp" }, { "0", "PressBtnNormalHelp", "Normal" },
-			{ "0", "PressBtnHardHelp", "Hard" }, { "0", "PressBtnImposHelp", "Impos" },
+			{ "0", "PressBtnVeryEasyHelp", "VeryEasyHelp" }, { "0", "PressBtnEasyHelp", "EasyHelp" }, { "0", "PressBtnNormalHelp", "NormalHelp" },
+			{ "0", "PressBtnHardHelp", "HardHelp" }, { "0", "PressBtnImposHelp", "ImposHelp" },
 			{ "7", "PressBtnEasy", "Easy" }, { "12", "PressBtnHome", "LevelSelect" } };
 		for (int i = 0; i < buttons.GetLength(0); i++) {
 			Load(int.Parse(buttons[i, 0]));
@@ -191,6 +191,10 @@ public class JobTests : GameTest {
 	[Fact]
 	public void Enemies_act_per_level() {
 		Load(1);
+		Frames(29);
+		Assert.Equal(500 - 31.5f, At("Enemy").x, 2);
+		Assert.Equal(true, Named("Enemy").GetComponent<Animator>().parameters["Detect"]);
+		Assert.Single(Object.FindObjectsOfType<AudioSource>(), a => a.clip == Named("Enemy").GetComponent<FollowPlayer>().Running);
 		Named("Enemy").transform.position = new Vector3(500, 8, 0);
 		Frames(1);
 		Assert.Null(Named("Enemy"));
@@ -200,6 +204,9 @@ public class JobTests : GameTest {
 		Assert.Equal(500 - 31.5f, At("Enemy").x, 2);
 		Assert.Equal(true, Named("Enemy").GetComponent<Animator>().parameters["Detect"]);
 		Assert.True(Named("Enemy").GetComponent<AudioSource>().isPlaying);
+		Named("Enemy").GetComponent<AudioSource>().time = 0.5f;
+		Frames(1);
+		Assert.Equal(0.5f, Named("Enemy").GetComponent<AudioSource>().time);
 		Named("Enemy").transform.position = new Vector3(1330, 200, 0);
 		Frames(1);
 		Assert.Null(Named("Enemy"));

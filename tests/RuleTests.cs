@@ -96,7 +96,7 @@ public class RuleTests : GameTest {
 		Assert.Equal(-1, Named("Enemy").transform.localScale.x);
 		Frames(1);
 		Assert.True(At("Enemy").x < 515);
-		Named("Enemy").transform.position = new Vector3(301.5f, 0, 0);
+		Named("Enemy").transform.position = new Vector3(301, 0, 0);
 		Frames(1);
 		Assert.Equal(1, Named("Enemy").transform.localScale.x);
 		Frames(1);
