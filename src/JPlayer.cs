@@ -33,8 +33,7 @@ public class JPlayer : MonoBehaviour {
 	void Start () {
 		// Needs a scene object named "Player" and a "Graphics" child under this one; if either is
 		// missing, later moves or jumps fail on null.
-		GameObject m = GameObject.Find ("Player");
-		model = m.transform;
+		model = GameObject.Find ("Player").transform;
 		doJump=false;
 		Debug.Log ("doJump Al Inicio="+doJump);
 		anim = GetComponent<Animator>();  
