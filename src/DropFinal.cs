@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class DropFinal : MonoBehaviour {
-	private GameObject wayPoint;
+	private GameObject player;
 	private GameObject SevenPosA;
 	private Vector3 targetLocation;
 	public Sprite explosion;
@@ -10,8 +10,7 @@ public class DropFinal : MonoBehaviour {
 	public float dspeed = 300f;
 	// Use this for initialization
 	void Start () {
-		// Holds the Player object; Update reads its x.
-		wayPoint = GameObject.Find ("Player");
+		player = GameObject.Find ("Player");
 	
 	}
 	
@@ -19,7 +18,7 @@ public class DropFinal : MonoBehaviour {
 	void Update () {
 		// Only in scene index 5, after Player x reaches 2344, falls dspeed per second.
 		if (Application.loadedLevel == 5) {
-			if (wayPoint.transform.position.x >= 2344) {
+			if (player.transform.position.x >= 2344) {
 				transform.Translate (new Vector3 (0, -dspeed, 0) * Time.deltaTime);
 			}
 		}
